@@ -605,9 +605,9 @@ namespace Brimerel.MIP.Platform.Container
 
             // get the current application folder
             var currDir = Assembly.GetExecutingAssembly();
-            // This takes everything before the last backslash, which is the folder of this
+            // This takes everything before the last directory separator, which is the folder of this
             // assembly. Plug-ins are searched in that folder and all of its subfolders.
-            var containerDir = currDir.Location.Substring(0, currDir.Location.LastIndexOf('\\'));
+            var containerDir = currDir.Location.Substring(0, currDir.Location.LastIndexOf(Path.DirectorySeparatorChar));
 
             foreach (var containerFile in System.IO.Directory.GetFiles(containerDir, "*.Container.dll", System.IO.SearchOption.AllDirectories))
             {

@@ -1,0 +1,11 @@
+using Brimerel.MIP.Platform.Domain;
+
+namespace Brimerel.MIP.Platform.ApplicationServices
+{
+    /// <summary>
+    /// The service for settings.
+    /// </summary>
+    public class SettingsService : ISettingsService
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Brimerel.MIP.Platform.Domain
+{
+    /// <summary>
+    /// The service that executes protocols on an instrument.
+    /// </summary>
+    public interface IExecutionService
+    {
+    }
+}

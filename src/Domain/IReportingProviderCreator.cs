@@ -1,0 +1,9 @@
+namespace Brimerel.MIP.Platform.Domain
+{
+    /// <summary>
+    /// Creates the providers of reports.
+    /// </summary>
+    public interface IReportingProviderCreator
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Brimerel.MIP.Platform.Domain
+{
+    /// <summary>
+    /// The service for sessions.
+    /// </summary>
+    public interface ISessionService
+    {
+    }
+}

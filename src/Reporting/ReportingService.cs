@@ -1,0 +1,11 @@
+using Brimerel.MIP.Platform.Domain;
+
+namespace Brimerel.MIP.Platform.Reporting
+{
+    /// <summary>
+    /// The service for reports.
+    /// </summary>
+    public class ReportingService : IReportingService
+    {
+    }
+}
