@@ -321,6 +321,7 @@ namespace Brimerel.MIP.Platform.Container
 
             //// cleanup main containers
             _platformContainer = null;
+            _readerContainer = null;
 
             // The poller is disposed before the instrument service that was built with it.
             if (_poller != null)
@@ -431,7 +432,12 @@ namespace Brimerel.MIP.Platform.Container
 
             // if there were errors during communication handshake the instrument connection is not established and operator will be
             // informed in InstrumentService.Initialize about that
-            if (mapper is BaseCommandMapper && ((BaseCommandMapper)mapper).ErrorDuringHandshake == true) return null;
+            if (mapper is BaseCommandMapper && ((BaseCommandMapper)mapper).ErrorDuringHandshake == true)
+            {
+                // The engine's container is released at once, so failed connects do not pile up.
+                this.DisposeContainer(container);
+                return null;
+            }
 
             ICommandExecutor executor = container.GetExportedValue<ICommandExecutor>();
             Type processorType = container.GetDefinedType<IResultProcessor>();

@@ -280,8 +280,8 @@ namespace Brimerel.MIP.Platform.Container
 
             if (disposing)
             {
-                // Only the shared facades are disposed here. Per-product facades still in the map
-                // are not disposed individually before the container creator itself is disposed.
+                // The shared facades are disposed here, and the per-product facades still in the
+                // map are released with their containers before the container creator is disposed.
                 this._loginFacade.Dispose();
                 this._settingsFacade.Dispose();
                 this._sessionBrowserFacade.Dispose();
@@ -293,6 +293,11 @@ namespace Brimerel.MIP.Platform.Container
                 if (this._instrumentFacade != null)
                 {
                     this._instrumentFacade.Dispose();
+                }
+
+                foreach (IFacade facade in new List<IFacade>(this._sessionRelatedFacades.Keys))
+                {
+                    this.DisposeFacade(facade);
                 }
 
                 // Disposes the process-wide DefaultInstance, so any other user of

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using Brimerel.MIP.Platform.Domain;
 using Brimerel.MIP.Platform.Simulator;
 using Brimerel.MIP.Reader.Container;
 using Xunit;
@@ -40,13 +42,17 @@ namespace Brimerel.MIP.Platform.Container.Tests
         }
 
         /// <summary>
-        /// A failed handshake or an unknown product gives no engine.
+        /// A failed handshake or an unknown product gives no engine and leaves no container behind.
         /// </summary>
         [Fact]
         public void FailedHandshakeOrUnknownProductGivesNoEngine()
         {
+            List<IContainer> containers = Private.Field<List<IContainer>>(ContainerCreator.DefaultInstance, "_containers");
+            int count = containers.Count;
+
             Assert.Null(ContainerCreator.DefaultInstance.Create("1", "READER-08", string.Empty));
             Assert.Null(ContainerCreator.DefaultInstance.Create("99", "READER-08", "USB"));
+            Assert.Equal(count, containers.Count);
         }
 
         /// <summary>
