@@ -50,7 +50,7 @@ namespace Brimerel.MIP.Platform.Container
         private Dictionary<string, TypeCatalog> _loadedTypes = new Dictionary<string, TypeCatalog>();
         private Dictionary<short, Type[]> _domainTypes = new Dictionary<short, Type[]>();
         private IAuthorization _authorization;
-        private IInstrumentService _iService;
+        private IInstrumentService _instrumentService;
         private IInstrumentPoller _poller;
         private IEventPublisher _eventPublisher;
         private ICacheProvider _cache;
@@ -297,7 +297,7 @@ namespace Brimerel.MIP.Platform.Container
             container.ComposeExportedValue<ICacheProvider>(_cache);
             container.ComposeExportedValue<ILog>(Log);
             container.ComposeExportedValue<IInstrumentPoller>(_poller);
-            container.ComposeExportedValue<IInstrumentService>(_iService);
+            container.ComposeExportedValue<IInstrumentService>(_instrumentService);
             container.ComposeExportedValue<IEventPublisher>(_eventPublisher);
 
             container.ComposeExportedValue<IServiceCreatorForReporting>(_serviceCreator);
@@ -330,10 +330,10 @@ namespace Brimerel.MIP.Platform.Container
                 _poller = null;
             }
 
-            if (_iService != null)
+            if (_instrumentService != null)
             {
-                _iService.Dispose();
-                _iService = null;
+                _instrumentService.Dispose();
+                _instrumentService = null;
             }
         }
 
@@ -453,9 +453,9 @@ namespace Brimerel.MIP.Platform.Container
 
         public void GetInstumentCommunicationWindow(string serial)
         {           
-            // This only works when _iService is an InstrumentService and the engine for this
+            // This only works when _instrumentService is an InstrumentService and the engine for this
             // serial is an ExecutionEngine. Otherwise the cast throws or yields null.
-            var instrumentCommunication = ((((InstrumentService)_iService).GetExistingEngine(serial, false) as ExecutionEngine.ExecutionEngine).Instrument.Communication);
+            var instrumentCommunication = ((((InstrumentService)_instrumentService).GetExistingEngine(serial, false) as ExecutionEngine.ExecutionEngine).Instrument.Communication);
             WCFStarter starter = new WCFStarter();
             starter.ShowWindow(serial, instrumentCommunication);
         }
@@ -467,7 +467,7 @@ namespace Brimerel.MIP.Platform.Container
         {
             // Polling starts only when this method is called, not at construction. The service is
             // created with its no-connect constructor.
-            _iService.StartPolling();
+            _instrumentService.StartPolling();
         }
 
         /// <summary>
@@ -578,7 +578,7 @@ namespace Brimerel.MIP.Platform.Container
 
             // The service needs the poller, publisher and authorization, so it is created after
             // them. The settings dictionary is passed by reference.
-            if (this._iService == null)
+            if (this._instrumentService == null)
             {
                 IEngineCreator engineCreator = this;
 
@@ -587,10 +587,10 @@ namespace Brimerel.MIP.Platform.Container
                 bool save = Repository.Instance.StoredApplicationSettings.GenerateIntrumentCommunicationLog;
 
                 // use constructor that is not making connection to the instrumnet
-                this._iService = new InstrumentService(this._poller, engineCreator, Log, this._eventPublisher, this._authorization, this._appSettings, false);
+                this._instrumentService = new InstrumentService(this._poller, engineCreator, Log, this._eventPublisher, this._authorization, this._appSettings, false);
 
                 // restore the setting
-                this._iService.SetGenerateInstrumentCommunicationsLog(save);
+                this._instrumentService.SetGenerateInstrumentCommunicationsLog(save);
             }
 
             if (this._serviceCreator == null)
@@ -610,24 +610,24 @@ namespace Brimerel.MIP.Platform.Container
             // taking into account folder structure
 
             // get the current application folder
-            var currDir = Assembly.GetExecutingAssembly();
+            var currentAssembly = Assembly.GetExecutingAssembly();
             // This takes everything before the last directory separator, which is the folder of this
             // assembly. Plug-ins are searched in that folder and all of its subfolders.
-            var containerDir = currDir.Location.Substring(0, currDir.Location.LastIndexOf(Path.DirectorySeparatorChar));
+            var containerDir = currentAssembly.Location.Substring(0, currentAssembly.Location.LastIndexOf(Path.DirectorySeparatorChar));
 
             foreach (var containerFile in System.IO.Directory.GetFiles(containerDir, "*.Container.dll", System.IO.SearchOption.AllDirectories))
             {
                 var assembly = System.Reflection.Assembly.LoadFrom(containerFile);
                 // This assembly's own name matches the *.Container.dll pattern, so it is skipped
                 // here.
-                if (assembly == currDir) continue;
+                if (assembly == currentAssembly) continue;
 
-                var assemblTypes = assembly.GetTypes().ToList();
+                var assemblyTypes = assembly.GetTypes().ToList();
 
                 // Only the first matching type is used. An assembly that lacks either type is
                 // skipped without an error.
-                var moduleInfoType = assemblTypes.FirstOrDefault(t => t.GetInterfaces().Contains(typeof(IModuleInfo)));
-                var catalogType = assemblTypes.FirstOrDefault(t => t.GetInterfaces().Contains(typeof(ICatalog)));
+                var moduleInfoType = assemblyTypes.FirstOrDefault(t => t.GetInterfaces().Contains(typeof(IModuleInfo)));
+                var catalogType = assemblyTypes.FirstOrDefault(t => t.GetInterfaces().Contains(typeof(ICatalog)));
 
                 if (moduleInfoType == null || catalogType == null) continue;
 
@@ -668,7 +668,7 @@ namespace Brimerel.MIP.Platform.Container
             // The referenced assemblies can repeat, and Distinct below removes the duplicates
             // before any assembly is loaded.
             List<AssemblyName> referencedAssemblies = new List<AssemblyName>();
-            GetRefenrecedAssemblies(referencedAssemblies, assembly.GetName());
+            GetReferencedAssemblies(referencedAssemblies, assembly.GetName());
 
             foreach (var assemblyName in referencedAssemblies.Distinct())
             {
@@ -703,7 +703,7 @@ namespace Brimerel.MIP.Platform.Container
         /// Walks the MIP.* reference tree depth-first and collects the ".Domain" references found
         /// at each level.
         /// </summary>
-        List<AssemblyName> GetRefenrecedAssemblies(List<AssemblyName> values, AssemblyName assemblyName)
+        List<AssemblyName> GetReferencedAssemblies(List<AssemblyName> values, AssemblyName assemblyName)
         {
             var assemblies = Assembly.Load(assemblyName).GetReferencedAssemblies().Where(a => a.Name.StartsWith("MIP."));
             foreach (var assembly in assemblies)
@@ -711,7 +711,7 @@ namespace Brimerel.MIP.Platform.Container
                 // For every child this adds all ".Domain" siblings, so the same names are added
                 // repeatedly. The caller's Distinct handles that.
                 values.AddRange(assemblies.Where(a => a.Name.EndsWith(".Domain")).ToList());
-                this.GetRefenrecedAssemblies(values, assembly);
+                this.GetReferencedAssemblies(values, assembly);
             }
             return values;
         }
