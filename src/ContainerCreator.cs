@@ -425,14 +425,13 @@ namespace Brimerel.MIP.Platform.Container
             instrument.SetGenerateCommunicationsLog(generateInstrumentCommunicationsLog);
 
             Type mapperType = container.GetDefinedType<ICommandMapper>();
-            object[] constructorArgs = new object[] { instrument };
             // The mapper is constructed before the handshake check because the handshake outcome
             // is only known from the mapper.
-            ICommandMapper mapper = Activator.CreateInstance(mapperType, constructorArgs) as ICommandMapper;
+            ICommandMapper mapper = Activator.CreateInstance(mapperType, new object[] { instrument }) as ICommandMapper;
 
             // if there were errors during communication handshake the instrument connection is not established and operator will be
             // informed in InstrumentService.Initialize about that
-            if (mapper is BaseCommandMapper && ((BaseCommandMapper)mapper).ErrorDuringHandshake == true)
+            if (mapper is BaseCommandMapper baseMapper && baseMapper.ErrorDuringHandshake)
             {
                 // The engine's container is released at once, so failed connects do not pile up.
                 this.DisposeContainer(container);
@@ -446,9 +445,8 @@ namespace Brimerel.MIP.Platform.Container
             IResultProcessor processor = Activator.CreateInstance(processorType, new object[] { mapper }) as IResultProcessor;
             IProtocolRunner protocolRunner = container.GetExportedValue<IProtocolRunner>();
             IDomainTypeCatalog catalog = container.GetExportedValue<IDomainTypeCatalog>();
-            Object engine = Activator.CreateInstance(container.GetDefinedType<IExecutionEngine>(), new object[] { instrument, mapper, executor, processor, protocolRunner, catalog, this.ApplicationVersion });
 
-            return engine as IExecutionEngine;
+            return Activator.CreateInstance(container.GetDefinedType<IExecutionEngine>(), new object[] { instrument, mapper, executor, processor, protocolRunner, catalog, this.ApplicationVersion }) as IExecutionEngine;
         }
 
         public void GetInstumentCommunicationWindow(string serial)
@@ -580,14 +578,12 @@ namespace Brimerel.MIP.Platform.Container
             // them. The settings dictionary is passed by reference.
             if (this._instrumentService == null)
             {
-                IEngineCreator engineCreator = this;
-
                 // Cache current setting for generating instrument communication log for the global 
                 // setting always created and set to true in InstrumentService constructor
                 bool save = Repository.Instance.StoredApplicationSettings.GenerateIntrumentCommunicationLog;
 
                 // use constructor that is not making connection to the instrumnet
-                this._instrumentService = new InstrumentService(this._poller, engineCreator, Log, this._eventPublisher, this._authorization, this._appSettings, false);
+                this._instrumentService = new InstrumentService(this._poller, this, Log, this._eventPublisher, this._authorization, this._appSettings, false);
 
                 // restore the setting
                 this._instrumentService.SetGenerateInstrumentCommunicationsLog(save);

@@ -133,8 +133,7 @@ namespace Brimerel.MIP.Platform.Container
                 return this._settingsFacade;
             }
 
-            ISettingsFacade result = this.CreateSettingsFacade(productId);
-            return result;
+            return this.CreateSettingsFacade(productId);
         }
 
         /// <summary>
@@ -250,7 +249,6 @@ namespace Brimerel.MIP.Platform.Container
                 this._sessionRelatedFacades.Remove(facade);
                 this._manager.RemoveFacade(facade);
                 facade.Dispose();
-                facade = null;
                 ContainerCreator.DefaultInstance.DisposeContainer(container);
             }
         }
