@@ -92,8 +92,7 @@ namespace Brimerel.MIP.Platform.Container
         public static IEnumerable<Type> Types()
         {
             // Every type given a convention in AddRegistrations has to be listed here, or its
-            // export is never created. DictionaryCache appears twice and has no convention in
-            // AddRegistrations.
+            // export is never created. DictionaryCache has no convention in AddRegistrations.
             return new[]
             {
                 typeof(SessionBrowserService),
@@ -109,7 +108,6 @@ namespace Brimerel.MIP.Platform.Container
                 typeof(InstrumentFacade),
                 typeof(ExecutionFacade),
                 typeof(EntityCopier),
-                typeof(DictionaryCache),
             };
         }
     }
